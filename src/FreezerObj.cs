@@ -126,9 +126,9 @@ public class FreezerObj : MonoBehaviour
         iTween.MoveTo(GameObject.Find("Door"), iTween.Hash("x", 1.5f, "speed", 2f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.spring));
         // The trays become draggable about when the spring slide of the door ends.
         yield return new WaitForSeconds(2f);
-        GameObject.Find("Tray2").AddComponent<selectEffect>();
+        GameObject.Find("Tray2").AddComponent<ScaleBtnEffect>();
         GameObject.Find("Tray2").AddComponent<FreezerDrag>();
-        GameObject.Find("Tray1").AddComponent<selectEffect>();
+        GameObject.Find("Tray1").AddComponent<ScaleBtnEffect>();
         GameObject.Find("Tray1").AddComponent<FreezerDrag>();
     }
     void OnNextBtn()
