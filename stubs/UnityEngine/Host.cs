@@ -79,8 +79,7 @@ namespace UnityEngine
         /// <summary>An empty scene at time 0, with no levels, keys held or records.</summary>
         public static void Reset()
         {
-            foreach (var o in objects) Mark(o);
-            objects.Clear();
+            foreach (var obj in objects.Where(o => o.transform.parent == null).ToList()) Kill(obj);
             doomed.Clear();
             routines.Clear();
             levels.Clear();
@@ -149,12 +148,6 @@ namespace UnityEngine
                 component.destroyed = true;
                 component.gameObject.components.Remove(component);
             }
-        }
-
-        static void Mark(GameObject obj)
-        {
-            obj.destroyed = true;
-            foreach (var component in obj.components) component.destroyed = true;
         }
 
         internal static void Awake(Component component)
