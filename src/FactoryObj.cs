@@ -145,7 +145,7 @@ public class FactoryObj : MonoBehaviour
         iTween.MoveTo(obj1.transform.GetChild(0).gameObject, iTween.Hash("x", 20f, "y", 10f, "speed", 2f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.spring));
         yield return new WaitForSeconds(0.1f);
 
-        iTween.RotateTo(obj1.transform.GetChild(0).gameObject, iTween.Hash("z", -1080f, "speed", 200f, "easetype", iTween.EaseType.linear));
+        iTween.RotateAdd(obj1.transform.GetChild(0).gameObject, iTween.Hash("z", -1080f, "speed", 200f, "easetype", iTween.EaseType.linear));
 
         yield return new WaitForSeconds(0.7f);
 
@@ -189,7 +189,7 @@ public class FactoryObj : MonoBehaviour
         iTween.MoveTo(obj1.transform.GetChild(0).gameObject, iTween.Hash("x", -20f, "y", 10f, "speed", 2f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.spring));
         yield return new WaitForSeconds(0.1f);
 
-        iTween.RotateTo(obj1.transform.GetChild(0).gameObject, iTween.Hash("z", 1080f, "speed", 200f, "easetype", iTween.EaseType.linear));
+        iTween.RotateAdd(obj1.transform.GetChild(0).gameObject, iTween.Hash("z", 1080f, "speed", 200f, "easetype", iTween.EaseType.linear));
 
         yield return new WaitForSeconds(0.7f);
 
@@ -244,6 +244,8 @@ public class FactoryObj : MonoBehaviour
         }
         else
         {
+            // The handle is disabled at once so a tap while it moves away cannot run Adding again.
+            GameObject.Find("Handle").GetComponent<tk2dButton>().enabled = false;
             GameObject.Find("CrushSound").GetComponent<AudioSource>().Stop();
             iTween.MoveTo(GameObject.Find("Top"), iTween.Hash("y", 4f, "speed", 5f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.linear));
             iTween.MoveTo(GameObject.Find("CrusherHandle"), iTween.Hash("y", 4f, "speed", 5f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.linear));
@@ -261,7 +263,7 @@ public class FactoryObj : MonoBehaviour
         // The button is disabled at once so the wall spin cannot be restarted by another tap.
         GameObject.Find("Indicators").transform.GetChild(0).gameObject.SetActive(false);
         GameObject.Find("Wall").GetComponent<tk2dButton>().enabled = false;
-        iTween.RotateTo(GameObject.Find("Wall"), iTween.Hash("z", 960f, "speed", 300f, "easetype", iTween.EaseType.linear));
+        iTween.RotateAdd(GameObject.Find("Wall"), iTween.Hash("z", 960f, "speed", 300f, "easetype", iTween.EaseType.linear));
         GameObject.Find("FirePart").transform.GetChild(0).gameObject.SetActive(true);
         GameObject.Find("FireSound").GetComponent<AudioSource>().Play();
 

@@ -74,8 +74,8 @@ public class FreezerObj : MonoBehaviour
         // overlapping run.
         GameObject.Find("Wall").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("Indicators").transform.GetChild(0).gameObject.SetActive(false);
-        // Rotating to z 800 at a speed of 250 takes about 3.2 seconds.
-        iTween.RotateTo(GameObject.Find("Wall"), iTween.Hash("z", 800f, "speed", 250f, "easetype", iTween.EaseType.linear));
+        // Turning by 800 on z at a speed of 250 takes about 3.2 seconds.
+        iTween.RotateAdd(GameObject.Find("Wall"), iTween.Hash("z", 800f, "speed", 250f, "easetype", iTween.EaseType.linear));
         GameObject.Find("ChocPart").GetComponent<ParticleSystem>().Play();
         // WallCheck is true only on the first opening. That pass fills Tray1, and the second pass
         // fills Tray2.

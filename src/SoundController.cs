@@ -10,7 +10,7 @@ public class SoundController : MonoBehaviour {
 	public static SoundController Inst {
 		get {
 			if( inst == null) {
-				inst = new SoundController();
+				inst = new GameObject("SoundController").AddComponent<SoundController>();
 			}
 			return inst;
 		}

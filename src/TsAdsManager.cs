@@ -135,9 +135,9 @@ public class TsAdsManager : MonoBehaviour {
 	}
 
 	public static void ShowAdmobInterstitial(){
-		// Each interstitial loads once, here at startup; nothing shown reloads it after it is
-		// shown.
+		// An interstitial is shown once, so a new one is loaded for the next call.
 		interstitial.Show();
+		InitializeAdmobInterstitial();
 	}
 
 	private static AdRequest createAdRequest()

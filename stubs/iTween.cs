@@ -1,6 +1,6 @@
 // Small working replacement for the iTween tweening library (a Unity asset that no registry
-// serves), written from src/'s callers: MoveTo, RotateTo, ScaleTo, Stop and Hash. Each running
-// tween is an iTween component on its object, eased linearly, frame by frame.
+// serves), written from src/'s callers: MoveTo, RotateTo, RotateAdd, ScaleTo, Stop and Hash. Each
+// running tween is an iTween component on its object, eased linearly, frame by frame.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -17,6 +17,7 @@ public class iTween : MonoBehaviour
     bool begun;
     Vector3 from, to;
     float duration;
+    bool adds;
 
     /// <summary>Pairs keys and values; keys in any letter case.</summary>
     public static Hashtable Hash(params object[] args)
@@ -28,7 +29,11 @@ public class iTween : MonoBehaviour
 
     public static void MoveTo(GameObject target, Hashtable args) => Launch(target, "move", args);
 
+    /// <summary>Takes the shortest way to the angles, so a target a whole number of turns away gives no turn.</summary>
     public static void RotateTo(GameObject target, Hashtable args) => Launch(target, "rotate", args);
+
+    /// <summary>Turns by the angles given, however many turns they make.</summary>
+    public static void RotateAdd(GameObject target, Hashtable args) => Launch(target, "rotate", args).adds = true;
 
     public static void ScaleTo(GameObject target, Hashtable args) => Launch(target, "scale", args);
 
@@ -39,13 +44,14 @@ public class iTween : MonoBehaviour
     }
 
     /// <summary>A new tween replaces the one of the same kind running on the object.</summary>
-    static void Launch(GameObject target, string kind, Hashtable args)
+    static iTween Launch(GameObject target, string kind, Hashtable args)
     {
         foreach (var tween in target.GetComponents<iTween>())
             if (tween.kind == kind) End(tween);
         var added = target.AddComponent<iTween>();
         added.kind = kind;
         added.args = args;
+        return added;
     }
 
     static void End(iTween tween)
@@ -71,6 +77,12 @@ public class iTween : MonoBehaviour
         }
     }
 
+    static float Shortest(float turn)
+    {
+        turn %= 360;
+        return turn > 180 ? turn - 360 : turn < -180 ? turn + 360 : turn;
+    }
+
     /// <summary>After the delay it starts from the values the object has then; the axes not named keep theirs.</summary>
     void Update()
     {
@@ -82,6 +94,8 @@ public class iTween : MonoBehaviour
             begun = true;
             from = Value;
             to = args["position"] is Vector3 position ? position : new Vector3(Number("x", from.x), Number("y", from.y), Number("z", from.z));
+            if (adds) to = from + new Vector3(Number("x", 0), Number("y", 0), Number("z", 0));
+            else if (kind == "rotate") to = from + new Vector3(Shortest(to.x - from.x), Shortest(to.y - from.y), Shortest(to.z - from.z));
             duration = args.ContainsKey("speed") && !args.ContainsKey("time") ? (to - from).magnitude / Number("speed", 1) : Number("time", 1);
         }
         float done = duration > 0 ? (elapsed - delay) / duration : 1;

@@ -16,7 +16,8 @@ public class DragLevelTests : SceneTest
     public void Factory_WallJarCrusherOilPotAndMixer_ThenNextLoadsLevel2()
     {
         StartAds();
-        int shows = TsAdsManager.interstitial.Shows;
+        var interstitial = TsAdsManager.interstitial;
+        int shows = interstitial.Shows;
         var factory = Scene.Level<FactoryObj>(1);
         GameObject level = factory.gameObject;
         Scene.Obj("ClickSound", typeof(AudioSource));
@@ -52,9 +53,10 @@ public class DragLevelTests : SceneTest
 
         Host.Run(0.1f);
         Assert.True(factory.Drag[0].activeSelf && factory.Drag[0].GetComponent<FactoryDrag>() && factory.Drag[0].GetComponent<ScaleBtnEffect>());
-        Assert.Equal(shows + 1, TsAdsManager.interstitial.Shows);
+        Assert.Equal(shows + 1, interstitial.Shows);
         Host.Tap(wall);
         Host.Run(1.1f);
+        Near(324, wall.transform.rotation.eulerAngles.z, 1);
         Assert.True(GameObject.Find("FirePart").transform.GetChild(0).gameObject.activeSelf);
         Assert.False(Enabled("Wall"));
         Assert.True(jar.activeSelf);
@@ -65,6 +67,7 @@ public class DragLevelTests : SceneTest
         Assert.Equal(Place("CocoJar"), jar.transform.position);
         Assert.False(jar.GetComponent<Drag>() || jar.GetComponent<FactoryDrag>());
         Host.Run(5);
+        Near(432, jar.transform.GetChild(0).rotation.eulerAngles.z, 1);
         Assert.True(GameObject.Find("CocoaPart").GetComponent<ParticleSystem>().isPlaying);
         Assert.False(jar.transform.GetChild(0).gameObject.activeSelf || jar.transform.GetChild(1).gameObject.activeSelf);
         Near(1.32f, crusher.transform.localPosition.y);
@@ -80,9 +83,13 @@ public class DragLevelTests : SceneTest
         Host.Run(0.1f);
         Assert.True(oil.activeSelf);
         Assert.Same(crusher.transform, GameObject.Find("Top").transform.parent);
+        Host.Tap(handle);
+        Host.Run(0.1f);
+        Assert.False(pot.activeSelf);
 
         Host.Drag(oil, Place("Oil"));
         Host.Run(12.5f);
+        Near(-1080, oil.transform.GetChild(0).rotation.eulerAngles.z);
         Near(1, GameObject.Find("OilLayer").transform.localScale.y);
         Assert.True(factory.ButterL.activeSelf && pot.activeSelf);
 
@@ -157,7 +164,9 @@ public class DragLevelTests : SceneTest
         Host.Tap(GameObject.Find("Wall"));
         Host.Run(0.1f);
         Assert.False(Enabled("Wall"));
-        Host.Run(9.4f);
+        Host.Run(2.9f);
+        Near(745, GameObject.Find("Wall").transform.rotation.eulerAngles.z, 1);
+        Host.Run(6.5f);
         Assert.Equal(new Vector3(1, 1, 1), tray1.GetChild(0).localScale);
         Assert.True(mover.transform.localPosition.x < 5);
         Assert.True(Enabled("Wall"));

@@ -87,10 +87,11 @@ public class LevelTests : SceneTest
             StampBothCoins();
         }
         Assert.Equal(2, GameManager.Instance.CoinWrap);
-        int shows = TsAdsManager.interstitial.Shows;
+        var interstitial = TsAdsManager.interstitial;
+        int shows = interstitial.Shows;
         TapNextWhenIn();
         Assert.Equal(6, Application.loadedLevel);
-        Assert.Equal(shows + 1, TsAdsManager.interstitial.Shows);
+        Assert.Equal(shows + 1, interstitial.Shows);
     }
 
     [Fact]
