@@ -169,18 +169,14 @@ public class TsAdsManager : MonoBehaviour {
 	
 
 	public void InitializeUnityAds(){
-		string GameId = null;
 		// The Android Unity id is used on every platform.
-		GameId = AndroidUnityIDLoc;
 		if(Advertisement.isSupported){
-			Advertisement.Initialize(GameId);
+			Advertisement.Initialize(AndroidUnityIDLoc);
 		}
 	}
 	
 	public static void ShowUnityAd(){
 
-		string GameId = null;
-			GameId = AndroidUnityIDLoc;
 		// Unity Ads falls back to the AdMob interstitial when no video is ready.
 		if(Advertisement.IsReady()){
 		Advertisement.Show();
