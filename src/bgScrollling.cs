@@ -21,9 +21,9 @@ public class bgScrollling : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 			// Wraps into [0,1). With time 12.5 and speed 0.1, the offset is 0.25.
-			float y1 = Mathf.Repeat (Time.time * speed, 1);
-			Debug.Log ("X1 :" + y1);
-			Vector2 offset1 = new Vector2 (y1, 0);
+			float x1 = Mathf.Repeat (Time.time * speed, 1);
+			Debug.Log ("X1 :" + x1);
+			Vector2 offset1 = new Vector2 (x1, 0);
 			GetComponent<Renderer> ().sharedMaterial.SetTextureOffset ("_MainTex", offset1);
 	}
 
